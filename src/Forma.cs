@@ -169,8 +169,8 @@ namespace Admin
 			Data.DBHelper.InitConnection(new Data.Sql2kFactory(),connectionString);
 			((System.Data.SqlClient.SqlConnection)Data.DBHelper.connection).
 				InfoMessage += new System.Data.SqlClient.SqlInfoMessageEventHandler(this.OnInfoMessage);
-			// A failed test closes the form from inside its constructor, and the error box is
-			// shown first.
+			// A failed test closes (disposes) the form from inside its constructor, and the error
+			// box is shown first; Main then does not run it.
 			if (!Data.DBHelper.TestConnection()) {
 				Utils.formHelper.Error("Nie udało się połączyć z bazą danych");
 				base.Close();
@@ -1591,7 +1591,9 @@ namespace Admin
 			Application.EnableVisualStyles();
 			Application.ApplicationExit+=new EventHandler(OnApplicationExit);
 			Application.DoEvents();
-			Application.Run(new Forma());
+			Forma forma=new Forma();
+			// A failed login disposes the form in its constructor; then the program just ends.
+			if (!forma.IsDisposed) Application.Run(forma);
 		}
 
 		/// <summary>
@@ -1630,13 +1632,12 @@ namespace Admin
 		/// Wykonaj polecenie SQL z tbQuery
 		/// </summary>
 		private void bQueryRun_Click(object sender, System.EventArgs e) {
-			// The query lines are joined with a space instead of a newline, so the whole text goes
-			// to the server as one line. The capacity is a guess of 60 characters per line, for
-			// example 3 lines reserve 180.
+			// The query lines are joined with newlines, so they reach the server as lines. The
+			// capacity is a guess of 60 characters per line, for example 3 lines reserve 180.
 			StringBuilder query=new StringBuilder(tbQuery.Lines.Length*60);
 			for (int k=0;k<tbQuery.Lines.Length;k++) {
 				query.Append(tbQuery.Lines[k]);
-				query.Append(" ");
+				query.Append("\n");
 			}
 			// Text of five characters or fewer, spaces included, is not sent at all.
 			if (query.Length>5) {
@@ -1804,17 +1805,17 @@ namespace Admin
 			// the column order of the selected table: ID, then nazwa.
 			DT.Rows.Add(new object[]{Data.DBHelper.LastRowID(DT.Rows)+1,tbKierunkiNowy.Text});
 			tbKierunkiNowy.Text="";
-			lKierunkiIlosc.Text=msgCount+DT.Rows.Count;
+			lKierunkiIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bKierunkiDelete_Click(object sender, System.EventArgs e) {
 			DataTable DT=(DataTable)dgKierunki.DataSource;
 			if (DT == null) return;
-			DataRow DR=DT.Rows[dgKierunki.CurrentRowIndex];
-			// Delete only marks the row. Rows.Count still includes it until the changes are
-			// accepted, so the count shown does not drop.
+			// The grid's row index counts the rows of its view (sorted, without deleted rows).
+			DataRow DR=DT.DefaultView[dgKierunki.CurrentRowIndex].Row;
+			// Delete only marks the row, so the count is taken from the view the grid shows.
 			DR.Delete();
-			lKierunkiIlosc.Text=msgCount+DT.Rows.Count;
+			lKierunkiIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bKierunkiSaveAll_Click(object sender, System.EventArgs e) {
@@ -1885,15 +1886,15 @@ namespace Admin
 			// new role starts with a quota of 20 and all flags set to 0.
 			DT.Rows.Add(new object[]{Data.DBHelper.LastRowID(DT.Rows)+1,tbRoleNowa.Text,20,0,0,0,0});
 			tbRoleNowa.Text="";
-			lRoleIlosc.Text=msgCount+DT.Rows.Count;
+			lRoleIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bRoleDelete_Click(object sender, System.EventArgs e) {
 			DataTable DT=(DataTable)dgRole.DataSource;
 			if (DT == null) return;
-			DataRow DR=DT.Rows[dgRole.CurrentRowIndex];
+			DataRow DR=DT.DefaultView[dgRole.CurrentRowIndex].Row;
 			DR.Delete();
-			lRoleIlosc.Text=msgCount+DT.Rows.Count;
+			lRoleIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bRoleSaveAll_Click(object sender, System.EventArgs e) {
@@ -1973,11 +1974,11 @@ namespace Admin
 		}
 
 		private void tbUserID_KeyPress(object sender, KeyPressEventArgs e) {
-			if (e.KeyChar == '\n') bUserFindID_Click(sender,null);
+			if (e.KeyChar == '\r') bUserFindID_Click(sender,null);
 		}
 
 		private void tbUserEmail_KeyPress(object sender, KeyPressEventArgs e) {
-			if (e.KeyChar == '\n') bUserFindEmail_Click(sender,null);
+			if (e.KeyChar == '\r') bUserFindEmail_Click(sender,null);
 		}
 
 		private void tbUserID_TextChanged(object sender, EventArgs e) {
@@ -2201,9 +2202,9 @@ namespace Admin
 		private void bSaleUsun_Click(object sender, System.EventArgs e) {
 			DataTable DT=(DataTable)dgSale.DataSource;
 			if (DT == null) return;
-			DataRow DR=DT.Rows[dgSale.CurrentRowIndex];
+			DataRow DR=DT.DefaultView[dgSale.CurrentRowIndex].Row;
 			DR.Delete();
-			lSaleIlosc.Text=msgCount+DT.Rows.Count;
+			lSaleIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bSaleAdd_Click(object sender, System.EventArgs e) {
@@ -2216,10 +2217,10 @@ namespace Admin
 			numer=System.Convert.ToInt32(tbSaleNumer.Text,ActualCulture);
 			miejsc=System.Convert.ToInt32(tbSaleMiejsc.Text,ActualCulture);
 			DataRowCollection drc=DT.Rows;
-			// A room number must be unique within the loaded table. On a duplicate the number
-			// field is selected for correction.
+			// A room number must be unique within the loaded table, rows marked deleted aside. On a
+			// duplicate the number field is selected for correction.
 			for(int k=0;k<drc.Count;k++)
-				if (int.Parse(drc[k]["numer"].ToString(),ActualCulture)==numer) {
+				if (drc[k].RowState!=DataRowState.Deleted && int.Parse(drc[k]["numer"].ToString(),ActualCulture)==numer) {
 					Utils.formHelper.Error("Taki numer sali już istnieje");
 					tbSaleNumer.Select(0,tbSaleNumer.Text.Length);
 					return;
@@ -2228,7 +2229,7 @@ namespace Admin
 			// is not the grid display order. uwagi starts empty.
 			drc.Add(new object[]{
 				Data.DBHelper.LastRowID(drc)+1,tbSaleName.Text,numer,tbSaleOpiekun.Text,"",miejsc});
-			lSaleIlosc.Text=msgCount+drc.Count;
+			lSaleIlosc.Text=msgCount+DT.DefaultView.Count;
 		}
 
 		private void bSaleSave_Click(object sender, System.EventArgs e) {
