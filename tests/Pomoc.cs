@@ -84,6 +84,10 @@ namespace Admin.Tests
 					komunikaty.Add((string)f.GetType().GetField("msgbox_text",Ukryte).GetValue(f));
 					f.Close();
 				}
+				else if (f.GetType().Name == "DialogForm" && f.Visible) {
+					f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text=plik;
+					f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+				}
 				else if (f is Forma && f.Visible && przyOknie != null) {
 					Action<Forma> a=przyOknie;
 					przyOknie=null;

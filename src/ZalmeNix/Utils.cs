@@ -190,7 +190,7 @@ namespace ZalmeNix.Utils
 		/// </summary>
 		public static void Bind2TB(TextBox box, object zrodlo, string pole) {
 			box.DataBindings.Clear();
-			box.DataBindings.Add("Text",zrodlo,pole,false,DataSourceUpdateMode.OnPropertyChanged);
+			box.DataBindings.Add("Text",zrodlo,pole);
 		}
 
 		/// <summary>
