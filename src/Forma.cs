@@ -169,8 +169,8 @@ namespace Admin
 			Data.DBHelper.InitConnection(new Data.Sql2kFactory(),connectionString);
 			((System.Data.SqlClient.SqlConnection)Data.DBHelper.connection).
 				InfoMessage += new System.Data.SqlClient.SqlInfoMessageEventHandler(this.OnInfoMessage);
-			// A failed test closes (disposes) the form from inside its constructor, and the error
-			// box is shown first; Main then does not run it.
+			// A failed test closes the form from inside its constructor, and the error box is
+			// shown first.
 			if (!Data.DBHelper.TestConnection()) {
 				Utils.formHelper.Error("Nie udało się połączyć z bazą danych");
 				base.Close();

@@ -125,6 +125,16 @@ namespace Admin.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Wypełnia pola nowego użytkownika (rola: pierwsza z listy) i klika Dodaj użytkownika</summary>
+		public void DodajUzytkownika(string email, string prywatnyemail, string nazwisko) {
+			Zdarzenie(K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
+			Wpisz("tbUserEmail",email);
+			Wpisz("tbUserPrywatnyemail",prywatnyemail);
+			Wpisz("tbUserNazwisko",nazwisko);
+			Wpisz("tbUserHaslo","tajne");
+			Klik("bUserAdd");
+		}
+
 		/// <summary>Tabela pokazywana przez siatkę</summary>
 		public DataTable Tabela(string siatka) {
 			return (DataTable)K<DataGrid>(siatka).DataSource;

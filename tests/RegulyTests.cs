@@ -35,12 +35,7 @@ namespace Admin.Tests
 					Assert.Empty(s.Tabela(z[4]).Rows);
 				}
 				s.Sql("INSERT INTO Role (nazwa) VALUES ('student')");
-				s.Zdarzenie(s.K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
-				s.Wpisz("tbUserEmail","jan@uczelnia");
-				s.Wpisz("tbUserPrywatnyemail","jan@poczta.pl");
-				s.Wpisz("tbUserNazwisko","Kowalski");
-				s.Wpisz("tbUserHaslo","tajne");
-				s.Klik("bUserAdd");
+				s.DodajUzytkownika("jan@uczelnia","jan@poczta.pl","Kowalski");
 				s.Wpisz("tbUserEmail","jan@uczelnia.pl");
 				s.Wpisz("tbUserNazwisko","Ko");
 				s.Klik("bUserAdd");
@@ -48,7 +43,7 @@ namespace Admin.Tests
 				s.Wpisz("tbUserNazwisko","Kowalski");
 				s.Klik("bUserAdd");
 				Assert.Equal(1,s.Sql("SELECT count(*) FROM Uzytkownicy"));
-				Assert.Empty(s.komunikaty.Where(k => !k.StartsWith("Dodano")));
+				Assert.DoesNotContain(s.komunikaty,k => !k.StartsWith("Dodano"));
 			}
 		}
 
@@ -123,12 +118,7 @@ namespace Admin.Tests
 			using (Stanowisko s=new Stanowisko()) {
 				s.Sql(Uzytkownik);
 				s.Otworz();
-				s.Zdarzenie(s.K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
-				s.Wpisz("tbUserEmail","jan@uczelnia.pl");
-				s.Wpisz("tbUserPrywatnyemail","jan2@poczta.pl");
-				s.Wpisz("tbUserNazwisko","Kowalski");
-				s.Wpisz("tbUserHaslo","tajne");
-				s.Klik("bUserAdd");
+				s.DodajUzytkownika("jan@uczelnia.pl","jan2@poczta.pl","Kowalski");
 				Assert.StartsWith("Wystąpił błąd przy dodawaniu:\n",s.komunikaty.Single());
 				Assert.Contains("UNIQUE",s.komunikaty.Single());
 			}

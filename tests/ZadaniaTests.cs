@@ -126,12 +126,7 @@ namespace Admin.Tests
 			using (Stanowisko s=new Stanowisko()) {
 				s.Sql("INSERT INTO Role (nazwa) VALUES ('student')");
 				s.Otworz();
-				s.Zdarzenie(s.K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
-				s.Wpisz("tbUserEmail","jan@uczelnia.pl");
-				s.Wpisz("tbUserPrywatnyemail","jan@poczta.pl");
-				s.Wpisz("tbUserNazwisko","Kowalski");
-				s.Wpisz("tbUserHaslo","tajne");
-				s.Klik("bUserAdd");
+				s.DodajUzytkownika("jan@uczelnia.pl","jan@poczta.pl","Kowalski");
 				Assert.Equal(new[]{"Dodano użytkownika pod ID = 1"},s.komunikaty);
 				Assert.Equal("1",s.K<TextBox>("tbUserID").Text);
 				s.Klik("bUserFindID");
