@@ -146,6 +146,16 @@ namespace ZalmeNix.Bec
 			return DBHelper.ExecuteSelectDS(sql,parametry).Tables[0].Rows;
 		}
 
+		/// <summary>
+		/// Encje z wierszy albo null, gdy wierszy brak
+		/// </summary>
+		private static T[] Tablica<T>(DataRowCollection rows, Converter<DataRow,T> nowy) {
+			if (rows.Count == 0) return null;
+			T[] wynik=new T[rows.Count];
+			for (int k=0; k<rows.Count; k++) wynik[k]=nowy(rows[k]);
+			return wynik;
+		}
+
 		private static User NowyUser(DataRow R) {
 			User u=EntityFactory.CreateUser((string)R["email"],(string)R["prywatnyemail"],
 				(string)R["nazwisko"],(string)R["haslo"],R["plec"].ToString()[0]);
@@ -174,11 +184,7 @@ namespace ZalmeNix.Bec
 
 		/// <summary>Użytkownicy roli albo null, gdy ich brak</summary>
 		public static User[] GetUsers(int IDrola) {
-			DataRowCollection rows=Select(UserSelect+" WHERE IDrola=@IDrola",P("@IDrola",IDrola));
-			if (rows.Count == 0) return null;
-			User[] wynik=new User[rows.Count];
-			for (int k=0; k<rows.Count; k++) wynik[k]=NowyUser(rows[k]);
-			return wynik;
+			return Tablica(Select(UserSelect+" WHERE IDrola=@IDrola",P("@IDrola",IDrola)),NowyUser);
 		}
 
 		/// <summary>Rola o ID albo null</summary>
@@ -196,11 +202,7 @@ namespace ZalmeNix.Bec
 
 		/// <summary>Wszystkie role albo null, gdy ich brak</summary>
 		public static Rola[] GetRole() {
-			DataRowCollection rows=Select("SELECT ID, nazwa FROM Role");
-			if (rows.Count == 0) return null;
-			Rola[] wynik=new Rola[rows.Count];
-			for (int k=0; k<rows.Count; k++) wynik[k]=NowaRola(rows[k]);
-			return wynik;
+			return Tablica(Select("SELECT ID, nazwa FROM Role"),NowaRola);
 		}
 
 		/// <summary>ID roli prowadzących, 0 gdy jej brak</summary>
@@ -211,30 +213,24 @@ namespace ZalmeNix.Bec
 
 		/// <summary>Wszystkie sale albo null, gdy ich brak</summary>
 		public static Sala[] GetSale() {
-			DataRowCollection rows=Select("SELECT ID, numer FROM Sale");
-			if (rows.Count == 0) return null;
-			Sala[] wynik=new Sala[rows.Count];
-			for (int k=0; k<rows.Count; k++) {
-				wynik[k]=new Sala();
-				wynik[k].ID=Convert.ToInt32(rows[k]["ID"]);
-				wynik[k].numer=Convert.ToInt32(rows[k]["numer"]);
-			}
-			return wynik;
+			return Tablica(Select("SELECT ID, numer FROM Sale"),R => {
+				Sala s=new Sala();
+				s.ID=Convert.ToInt32(R["ID"]);
+				s.numer=Convert.ToInt32(R["numer"]);
+				return s;
+			});
 		}
 
 		/// <summary>Wszystkie grupy albo null, gdy ich brak</summary>
 		public static Grupa[] GetGrupy() {
-			DataRowCollection rows=Select("SELECT ID, nazwa, IDsala, IDprowadzacy FROM Grupy");
-			if (rows.Count == 0) return null;
-			Grupa[] wynik=new Grupa[rows.Count];
-			for (int k=0; k<rows.Count; k++) {
-				wynik[k]=new Grupa();
-				wynik[k].ID=Convert.ToInt32(rows[k]["ID"]);
-				wynik[k].nazwa=(string)rows[k]["nazwa"];
-				wynik[k].IDsala=Convert.ToInt32(rows[k]["IDsala"]);
-				wynik[k].IDprowadzacy=Convert.ToInt32(rows[k]["IDprowadzacy"]);
-			}
-			return wynik;
+			return Tablica(Select("SELECT ID, nazwa, IDsala, IDprowadzacy FROM Grupy"),R => {
+				Grupa g=new Grupa();
+				g.ID=Convert.ToInt32(R["ID"]);
+				g.nazwa=(string)R["nazwa"];
+				g.IDsala=Convert.ToInt32(R["IDsala"]);
+				g.IDprowadzacy=Convert.ToInt32(R["IDprowadzacy"]);
+				return g;
+			});
 		}
 
 		private static IDataParameter[] UserParametry(User u) {
