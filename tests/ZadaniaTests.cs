@@ -65,6 +65,10 @@ namespace Admin.Tests
 				s.Klik("bRoleRefresh");
 				s.Wpisz("tbRoleNowa","student");
 				s.Klik("bRoleAdd");
+				s.Wpisz("tbRoleNowa","gość");
+				s.Klik("bRoleAdd");
+				s.K<DataGrid>("dgRole").CurrentRowIndex=1;
+				s.Klik("bRoleDelete");
 				DataTable DT=s.Tabela("dgRole");
 				Assert.Equal(typeof(bool),DT.Columns["prowadzacy"].DataType);
 				Assert.Equal(false,DT.Rows[0]["wieczorowy"]);

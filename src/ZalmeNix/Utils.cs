@@ -127,7 +127,10 @@ namespace ZalmeNix.Utils
 		/// </summary>
 		public static void DisableNewRow(DataGrid dg, BindingContext bc) {
 			DataView dv=((CurrencyManager)bc[dg.DataSource,dg.DataMember]).List as DataView;
-			if (dv != null) dv.AllowNew=false;
+			if (dv == null) return;
+			// DataGrid Mono: AllowNew=false na pustym widoku blokuje potem wybór wiersza, więc tylko gdy są wiersze
+			dv.AllowNew=dv.Count == 0;
+			dv.ListChanged+=delegate { dv.AllowNew=dv.Count == 0; };
 		}
 
 		/// <summary>
