@@ -156,7 +156,8 @@ namespace Admin
 			fLogin fLoginForm;
 			do {
 				fLoginForm=new fLogin();
-				fLogin.login = "pulpit";
+				// With no login typed in, the built-in pulpit account is used.
+				if (fLogin.login.Length < 1) fLogin.login = "pulpit";
 			}
 			while (fLogin.login.Length < 1 && fLogin.password.Length < 1);
 			System.Configuration.AppSettingsReader config=new System.Configuration.AppSettingsReader();
@@ -1653,24 +1654,29 @@ namespace Admin
 				// When the reader comes back closed there are no rows to print, so nothing is
 				// written to the log.
 				if (result.IsClosed) return;
-				query=new StringBuilder(200);
-				// The header row is the column names, each followed by a tab and a bar, so the
-				// values below line up with them.
-				for (int k=0;k<result.FieldCount;k++) {
-					query.Append(result.GetName(k));
-					query.Append("\t| ");
-				}
-				Utils.formHelper.AddLog(tbLog, query.ToString());
-				while (result.Read()) {
+				try {
 					query=new StringBuilder(200);
+					// The header row is the column names, each followed by a tab and a bar, so the
+					// values below line up with them.
 					for (int k=0;k<result.FieldCount;k++) {
-						query.Append(result.GetValue(k).ToString());
+						query.Append(result.GetName(k));
 						query.Append("\t| ");
 					}
 					Utils.formHelper.AddLog(tbLog, query.ToString());
-				}            
-				// The reader is closed only after the last row has been read.
-				result.Close();
+					while (result.Read()) {
+						query=new StringBuilder(200);
+						for (int k=0;k<result.FieldCount;k++) {
+							query.Append(result.GetValue(k).ToString());
+							query.Append("\t| ");
+						}
+						Utils.formHelper.AddLog(tbLog, query.ToString());
+					}            
+				}
+				finally {
+					// The reader is closed also when reading a row fails, so it never stays open on
+					// the connection.
+					result.Close();
+				}
 			}
 		}
 
@@ -2129,6 +2135,10 @@ namespace Admin
 			// The ID is set to 1 so SelfCheck has a value. The stored ID is the one AddUser
 			// returns.
 			newUser.ID=1;
+			if (role == null || cbUserRola.SelectedIndex < 0) {
+				Utils.formHelper.Error("Wybierz rolę użytkownika");
+				return;
+			}
 			newUser.rola=role[cbUserRola.SelectedIndex];
 			newUser.IDrola=newUser.rola.ID;
 			try {
@@ -2346,7 +2356,9 @@ namespace Admin
 					int updated=Bec.Logic.SaveGrupa(grp);
 					Utils.formHelper.Info((updated==1)?"Zapisano":"Nie udało się zapisać" );
 				}
-				catch (Exception) {}
+				catch (Exception ex) {
+					Utils.formHelper.Error("Nie udało się zapisać:\n"+ex.Message);
+				}
 				finally {
 					Utils.formHelper.EndJobs();
 				}

@@ -26,6 +26,8 @@ namespace Admin.Tests
 		readonly SqlServer.Serwer serwer;
 		readonly string constr;
 		readonly Timer timer=new Timer();
+		/// <summary>Login wpisywany w oknie logowania</summary>
+		public string login="pulpit";
 		/// <summary>Hasło wpisywane w oknie logowania</summary>
 		public string haslo="pulpit123";
 		/// <summary>Teksty pokazanych okien komunikatów</summary>
@@ -77,6 +79,7 @@ namespace Admin.Tests
 		private void Odpowiedz(object sender, EventArgs e) {
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) {
 				if (f is fLogin && f.Visible) {
+					f.Controls.Find("tbLogin",true)[0].Text=login;
 					f.Controls.Find("tbHaslo",true)[0].Text=haslo;
 					((Button)f.Controls.Find("bOK",true)[0]).PerformClick();
 				}
@@ -125,9 +128,9 @@ namespace Admin.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>Wypełnia pola nowego użytkownika (rola: pierwsza z listy) i klika Dodaj użytkownika</summary>
-		public void DodajUzytkownika(string email, string prywatnyemail, string nazwisko) {
-			Zdarzenie(K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
+		/// <summary>Wypełnia pola nowego użytkownika (rola: pierwsza z listy, jeśli rozwinięta) i klika Dodaj użytkownika</summary>
+		public void DodajUzytkownika(string email, string prywatnyemail, string nazwisko, bool rola=true) {
+			if (rola) Zdarzenie(K<ComboBox>("cbUserRola"),"OnDropDown",EventArgs.Empty);
 			Wpisz("tbUserEmail",email);
 			Wpisz("tbUserPrywatnyemail",prywatnyemail);
 			Wpisz("tbUserNazwisko",nazwisko);

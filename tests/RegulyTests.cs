@@ -15,9 +15,10 @@ namespace Admin.Tests
 			"('jan@uczelnia.pl', 'jan@poczta.pl', 'Kowalski', 'tajne', 'm', '2026-01-01 10:00:00', 1)";
 
 		[Fact]
-		public void Zle_haslo_konczy_program_po_komunikacie() {
+		public void Login_z_okna_ktorego_serwer_nie_zna_konczy_program_po_komunikacie() {
 			using (Stanowisko s=new Stanowisko()) {
-				s.haslo="zle";
+				s.login="inny";
+				s.przyOknie=f => f.Close();
 				s.Main();
 				Assert.Equal(new[]{"Nie udało się połączyć z bazą danych"},s.komunikaty);
 			}

@@ -122,6 +122,9 @@ namespace Admin.Tests
 				s.Klik("bGrupySave");
 				Assert.Equal(new[]{"Zapisano"},s.komunikaty);
 				Assert.Equal(1,s.Sql("SELECT IDsala FROM Grupy"));
+				s.Sql("DROP TABLE Grupy");
+				s.Klik("bGrupySave");
+				Assert.StartsWith("Nie udało się zapisać:\n",s.komunikaty.Last());
 			}
 		}
 
@@ -130,6 +133,9 @@ namespace Admin.Tests
 			using (Stanowisko s=new Stanowisko()) {
 				s.Sql("INSERT INTO Role (nazwa) VALUES ('student')");
 				s.Otworz();
+				s.DodajUzytkownika("jan@uczelnia.pl","jan@poczta.pl","Kowalski",false);
+				Assert.Equal(new[]{"Wybierz rolę użytkownika"},s.komunikaty);
+				s.komunikaty.Clear();
 				s.DodajUzytkownika("jan@uczelnia.pl","jan@poczta.pl","Kowalski");
 				Assert.Equal(new[]{"Dodano użytkownika pod ID = 1"},s.komunikaty);
 				Assert.Equal("1",s.K<TextBox>("tbUserID").Text);
