@@ -2331,6 +2331,11 @@ namespace Admin
 		private void bGrupySave_Click(object sender, System.EventArgs e) {
 			Bec.Grupa[] grupy=(Bec.Grupa[])dgGrupy.DataSource;
 			if (grupy == null) return;
+			// A combo left empty (the group's room or lecturer was not found) has nothing to save.
+			if (cbGrupyProwadzacy.SelectedIndex < 0 || cbGrupySala.SelectedIndex < 0) {
+				Utils.formHelper.Error("Wybierz salę i prowadzącego");
+				return;
+			}
 			Bec.Grupa grp=grupy[dgGrupy.CurrentRowIndex];
 			grp.prowadzacy=(Bec.User)cbGrupyProwadzacy.Items[cbGrupyProwadzacy.SelectedIndex];
 			grp.sala=(Bec.Sala)cbGrupySala.Items[cbGrupySala.SelectedIndex];

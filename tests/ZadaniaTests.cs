@@ -122,6 +122,12 @@ namespace Admin.Tests
 				s.Klik("bGrupySave");
 				Assert.Equal(new[]{"Zapisano"},s.komunikaty);
 				Assert.Equal(1,s.Sql("SELECT IDsala FROM Grupy"));
+				s.Sql("UPDATE Grupy SET IDprowadzacy=2");
+				s.Klik("bGrupyRefresh");
+				s.Klik("bGrupySave");
+				Assert.Equal(new[]{"Zapisano","Nie znaleziono prowadzącego tej grupy","Wybierz salę i prowadzącego"},s.komunikaty);
+				s.Sql("UPDATE Grupy SET IDprowadzacy=1");
+				s.Klik("bGrupyRefresh");
 				s.Sql("DROP TABLE Grupy");
 				s.Klik("bGrupySave");
 				Assert.StartsWith("Nie udało się zapisać:\n",s.komunikaty.Last());
