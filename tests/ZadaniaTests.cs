@@ -9,7 +9,7 @@ namespace Admin.Tests
 	using Bec = ZalmeNix.Bec;
 
 	/// <summary>
-	/// Po jednym teście na zadanie z shared/JOBS.md, przez procedury obsługi Formy
+	/// Po jednym teście na zadanie programu, przez procedury obsługi Formy
 	/// </summary>
 	public class ZadaniaTests	{
 		[Fact]
