@@ -153,9 +153,8 @@ namespace Admin
 
 			Application.DoEvents();
 
-			fLogin fLoginForm;
 			do {
-				fLoginForm=new fLogin();
+				new fLogin();
 				// With no login typed in, the built-in pulpit account is used.
 				if (fLogin.login.Length < 1) fLogin.login = "pulpit";
 			}
