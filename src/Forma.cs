@@ -73,7 +73,7 @@ namespace Admin
 		private MaskEdit.NumberValidator ValidatorUserID;
 		private System.Windows.Forms.TextBox tbUserHaslo;
 		private System.Windows.Forms.ComboBox cbUserPlec;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lUserPlec;
 		private System.Windows.Forms.TextBox tbUserDatalogowania;
 		private System.Windows.Forms.Label lUserData;
 		private System.Windows.Forms.Button bUserFindEmail;
@@ -128,10 +128,10 @@ namespace Admin
 		private System.Windows.Forms.Label lGrupySala;
 		private System.Windows.Forms.Label lGrupyProwadzacy;
 		private System.Windows.Forms.ComboBox cbGrupyProwadzacy;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lUserRola;
 		private System.Windows.Forms.ComboBox cbUserRola;
 		private System.Windows.Forms.Button bUserAdd;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label lUserEmailUnikalny;
 		private System.Windows.Forms.Button bGrupySave;
 		private System.Windows.Forms.Button bRoleRefresh;
 
@@ -283,14 +283,14 @@ namespace Admin
 			this.dgSaleColumn5 = new System.Windows.Forms.DataGridTextBoxColumn();
 			this.dgSaleColumn6 = new System.Windows.Forms.DataGridTextBoxColumn();
 			this.tpUser = new System.Windows.Forms.TabPage();
-			this.label3 = new System.Windows.Forms.Label();
+			this.lUserEmailUnikalny = new System.Windows.Forms.Label();
 			this.bUserAdd = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lUserRola = new System.Windows.Forms.Label();
 			this.cbUserRola = new System.Windows.Forms.ComboBox();
 			this.bUserFindEmail = new System.Windows.Forms.Button();
 			this.lUserData = new System.Windows.Forms.Label();
 			this.tbUserDatalogowania = new System.Windows.Forms.TextBox();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lUserPlec = new System.Windows.Forms.Label();
 			this.cbUserPlec = new System.Windows.Forms.ComboBox();
 			this.bUserFindID = new System.Windows.Forms.Button();
 			this.lUserID = new System.Windows.Forms.Label();
@@ -1161,14 +1161,14 @@ namespace Admin
 			// 
 			// tpUser
 			// 
-			this.tpUser.Controls.Add(this.label3);
+			this.tpUser.Controls.Add(this.lUserEmailUnikalny);
 			this.tpUser.Controls.Add(this.bUserAdd);
-			this.tpUser.Controls.Add(this.label1);
+			this.tpUser.Controls.Add(this.lUserRola);
 			this.tpUser.Controls.Add(this.cbUserRola);
 			this.tpUser.Controls.Add(this.bUserFindEmail);
 			this.tpUser.Controls.Add(this.lUserData);
 			this.tpUser.Controls.Add(this.tbUserDatalogowania);
-			this.tpUser.Controls.Add(this.label2);
+			this.tpUser.Controls.Add(this.lUserPlec);
 			this.tpUser.Controls.Add(this.cbUserPlec);
 			this.tpUser.Controls.Add(this.bUserFindID);
 			this.tpUser.Controls.Add(this.lUserID);
@@ -1188,15 +1188,15 @@ namespace Admin
 			this.tpUser.TabIndex = 3;
 			this.tpUser.Text = "Użytkownik";
 			// 
-			// label3
+			// lUserEmailUnikalny
 			// 
-			this.label3.AutoSize = true;
-			this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
-			this.label3.Location = new System.Drawing.Point(386, 64);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(53, 16);
-			this.label3.TabIndex = 19;
-			this.label3.Text = "(unikalny)";
+			this.lUserEmailUnikalny.AutoSize = true;
+			this.lUserEmailUnikalny.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.lUserEmailUnikalny.Location = new System.Drawing.Point(386, 64);
+			this.lUserEmailUnikalny.Name = "lUserEmailUnikalny";
+			this.lUserEmailUnikalny.Size = new System.Drawing.Size(53, 16);
+			this.lUserEmailUnikalny.TabIndex = 19;
+			this.lUserEmailUnikalny.Text = "(unikalny)";
 			// 
 			// bUserAdd
 			// 
@@ -1208,14 +1208,14 @@ namespace Admin
 			this.bUserAdd.Text = "Dodaj użytkownika";
 			this.bUserAdd.Click += new System.EventHandler(this.bUserAdd_Click);
 			// 
-			// label1
+			// lUserRola
 			// 
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(64, 176);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(34, 16);
-			this.label1.TabIndex = 17;
-			this.label1.Text = "Rola :";
+			this.lUserRola.AutoSize = true;
+			this.lUserRola.Location = new System.Drawing.Point(64, 176);
+			this.lUserRola.Name = "lUserRola";
+			this.lUserRola.Size = new System.Drawing.Size(34, 16);
+			this.lUserRola.TabIndex = 17;
+			this.lUserRola.Text = "Rola :";
 			// 
 			// cbUserRola
 			// 
@@ -1254,14 +1254,14 @@ namespace Admin
 			this.tbUserDatalogowania.TabIndex = 6;
 			this.tbUserDatalogowania.Text = "";
 			// 
-			// label2
+			// lUserPlec
 			// 
-			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(66, 146);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(32, 16);
-			this.label2.TabIndex = 13;
-			this.label2.Text = "Płeć :";
+			this.lUserPlec.AutoSize = true;
+			this.lUserPlec.Location = new System.Drawing.Point(66, 146);
+			this.lUserPlec.Name = "lUserPlec";
+			this.lUserPlec.Size = new System.Drawing.Size(32, 16);
+			this.lUserPlec.TabIndex = 13;
+			this.lUserPlec.Text = "Płeć :";
 			// 
 			// cbUserPlec
 			// 
